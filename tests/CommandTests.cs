@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Autodesk.Revit.DB;
@@ -24,9 +25,11 @@ public class CommandTests
     [Fact]
     public void PointsOfEverySurfaceMakeOneTopographySurface()
     {
-        Document doc = Run("<P id=\"1\">1.5 2 3</P><P id=\"2\">4 5 6</P>", "<P id=\"3\">7 8 9.25</P><P id=\"4\">10 11 12</P>");
+        // LandXML numbers don't follow the user's culture.
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        Document doc = Run("<P id=\"1\"> 1.5  2\n3 </P><P id=\"2\">4 5 6</P>", "<P id=\"3\">7 8 9.25</P><P id=\"4\">10 11 12</P>");
         TopographySurface surface = Assert.Single(doc.TopographySurfaces);
-        Assert.Equal("1.5 2 3 4 5 6 7 8 9.25 10 11 12", string.Join(" ", surface.Points.Select(p => p.X + " " + p.Y + " " + p.Z)));
+        Assert.Equal(new[] { 2, 1.5, 3, 5, 4, 6, 8, 7, 9.25, 11, 10, 12 }, surface.Points.SelectMany(p => new[] { p.X, p.Y, p.Z }));
     }
 
     [Fact]

@@ -5,6 +5,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 
 namespace LandXMLSurface
 {
@@ -43,7 +44,7 @@ namespace LandXMLSurface
             // Get all <Pnts> elements from the file.
 
             XmlNodeList Pnts = LandXMLDoc.GetElementsByTagName("Pnts");
-            char[] separator = { ' ' };
+            char[] separator = { ' ', '\t', '\r', '\n' };
             XYZ pnt = null;
             double x = 0.0;
             double y = 0.0;
@@ -56,20 +57,21 @@ namespace LandXMLSurface
                 for (int j = 0; j < Pnts[i].ChildNodes.Count; j++)
                 {
                     int counter = 1;
-                    string[] pntString = Pnts[i].ChildNodes[j].InnerText.Split(separator);
+                    string[] pntString = Pnts[i].ChildNodes[j].InnerText.Split(separator, StringSplitOptions.RemoveEmptyEntries);
                     for (int k = 0; k < pntString.Length; k++)
                     {
                         string currentString = pntString[k];
                         switch (counter)
                         {
                             case 1:
-                                x = double.Parse(currentString);
+                                // LandXML writes northing, easting, elevation.
+                                y = double.Parse(currentString, CultureInfo.InvariantCulture);
                                 break;
                             case 2:
-                                y = double.Parse(currentString);
+                                x = double.Parse(currentString, CultureInfo.InvariantCulture);
                                 break;
                             case 3:
-                                z = double.Parse(currentString);
+                                z = double.Parse(currentString, CultureInfo.InvariantCulture);
                                 break;
                         }
                         counter++;
