@@ -26,7 +26,7 @@ namespace LandXMLSurface
 
             if (pntList.Count > 2)
             {
-              TopographySurface TS = doc.Create.NewTopographySurface((IList<XYZ>) pntList);
+                doc.Create.NewTopographySurface(pntList);
             }
             return Result.Succeeded;
         }
