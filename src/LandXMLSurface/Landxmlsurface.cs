@@ -45,7 +45,6 @@ namespace LandXMLSurface
 
             XmlNodeList Pnts = LandXMLDoc.GetElementsByTagName("Pnts");
             char[] separator = { ' ', '\t', '\r', '\n' };
-            XYZ pnt = null;
             double x = 0.0;
             double y = 0.0;
             double z = 0.0;
@@ -76,8 +75,7 @@ namespace LandXMLSurface
                         }
                         counter++;
                     }
-                    pnt = new XYZ(x, y, z);
-                    pntList.Add(pnt);
+                    pntList.Add(new XYZ(x, y, z));
                 }
             }
         }
